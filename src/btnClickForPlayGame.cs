@@ -7,7 +7,7 @@ using UnityEngine;
 public class btnClickForPlayGame : MonoBehaviour 
 {
     gameManager menu;
-    SoundHandle soundHandlerObj;
+    SoundHandler soundHandlerObj;
 
     // Use this for initialization
     void Start () 
@@ -124,14 +124,13 @@ public class btnClickForPlayGame : MonoBehaviour
             break;
 
             case  "playLevel" :
-                        // Health goes back to full before the level starts, and the player object
-                        // looked up here is "Player", not "myPlayer".
+                        // Health goes back to full before the level starts.
                         GameObject.Find("gamePlayHandlers").GetComponent<playerHealth>().resetHealth();
                         
                         menu.gamePlayPanel.SetActive(true);
                         menu.LevelDescriptionPanel.SetActive(false);
             
-                       GameObject.Find("Player").GetComponent<FPSInputController>().enabled= true;
+                       GameObject.Find("myPlayer").GetComponent<FPSInputController>().enabled= true;
                        GameObject.Find("radio").GetComponent<AudioSource>().mute = true;
                        menu.gunView.SetActive(true);
 

@@ -11,11 +11,12 @@ public class enemyBulletScript : MonoBehaviour {
 	void Update () {
 
 		// Halves the distance to "myPlayer" each frame: from 100 units it is under 1 after 7
-		// frames and is destroyed.
+		// frames, hits the player and is destroyed.
 		transform.position = Vector3.Lerp(transform.position,GameObject.Find("myPlayer").transform.position,0.5f);
 
 		if(Vector3.Distance(transform.position,GameObject.Find("myPlayer").transform.position) < 1){
 		
+			GameObject.Find(Constants.gamePlayHandlers).GetComponent<playerHealth>().updateHealth();
 			Destroy(gameObject);
 		}
 

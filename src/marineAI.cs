@@ -36,5 +36,11 @@ public class marineAI : MonoBehaviour {
 		GetComponent<Animator>().SetBool("fireUp",true);
 		// Speed 14 makes the marine run while firing.
 		GetComponent<NavMeshAgent>().speed = 14f;
+		GetComponentInChildren<muzzlehandler>().fire();
+	}
+
+	// Sent by deathhandling.killIt; the muzzle stops at its next shot.
+	void stopFire(){
+		GetComponent<Animator>().SetBool("fireUp",false);
 	}
 }

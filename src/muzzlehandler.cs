@@ -16,12 +16,12 @@ public class muzzlehandler : MonoBehaviour {
 
 
 	/// <summary>
-	/// Fires one bullet per second while the animator's "fire" bool stays true, and stops once it
+	/// Fires one bullet per second while the animator's "fireUp" bool stays true, and stops once it
 	/// is false.
 	/// </summary>
 	public void fire(){
 
-		if(transform.root.GetComponent<Animator>().GetBool("fire")){
+		if(transform.root.GetComponent<Animator>().GetBool("fireUp")){
 			
 			Instantiate(bulletPre,transform.position,Quaternion.identity);
 			Invoke("fire",1f);

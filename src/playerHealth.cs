@@ -27,10 +27,11 @@ public class playerHealth : MonoBehaviour
     {
 
         healthBar.transform.localScale = new Vector3(health, 14, 1);
-        // Once health drops below 1, Update calls missionFailed again every frame.
+        // Once health drops below 1 the mission fails, and this script stops so it fails only once.
         if (health < 1)
         {
             GameObject.Find("gamePlayHandlers").GetComponent<gameManager>().missionFailed(string.Empty);
+            enabled = false;
         }
 
         if (Input.GetKeyDown(KeyCode.O))
@@ -62,10 +63,11 @@ public class playerHealth : MonoBehaviour
         healthBar.transform.localScale = new Vector3(health, 14, 1);
 
         Camera.main.GetComponent<AudioSource>().PlayOneShot(missileHit);
-        if (health < 1)
+        if (health < 1 && enabled)
         {
 
             GameObject.Find("gamePlayHandlers").GetComponent<gameManager>().missionFailed(string.Empty);
+            enabled = false;
         }
     }
 
