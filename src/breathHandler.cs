@@ -53,12 +53,13 @@ public class breathHandler : MonoBehaviour {
 
 
 	/// <summary>
-	/// Holding breath stops sway and the animator for 10 seconds, then startBreathing restores
-	/// noise 0.1 and animator speed 1.
+	/// Holding breath empties the bar and stops sway and the animator for 10 seconds, then
+	/// startBreathing restores noise 0.1 and animator speed 1.
 	/// </summary>
 	void OnClick(){
 
 		breathing = false;
+		GetComponent<UISprite> ().fillAmount = 0f;
 		Invoke ("startBreathing", 10f);
 		GetComponent<UIButton>().isEnabled = false;
 		GetComponent<Animator>().speed = 0f;

@@ -8,8 +8,9 @@ public class UILabel : MonoBehaviour
 
 public class UISprite : MonoBehaviour
 {
+	float fill = 1;
 	public string spriteName = string.Empty;
-	public float fillAmount = 1;
+	public float fillAmount { get => fill; set => fill = Mathf.Clamp01(value); }
 }
 
 /// <summary>A disabled button takes no clicks.</summary>

@@ -88,11 +88,12 @@ namespace UnityEngine
 	public static class PlayerPrefs
 	{
 		static Dictionary<string, string> values;
+		static string loadedFrom;
 		static string file => Environment.GetEnvironmentVariable("PLAYERPREFS_FILE") ?? "playerprefs.txt";
-		static Dictionary<string, string> Values => values ??= File.Exists(file)
-			? File.ReadAllLines(file).Select(l => l.Split('\t', 2)).ToDictionary(p => p[0], p => p[1])
-			: new Dictionary<string, string>();
-		internal static void Reload() => values = null;
+		static Dictionary<string, string> Values => values != null && loadedFrom == file ? values
+			: values = (loadedFrom = file) != null && File.Exists(file)
+				? File.ReadAllLines(file).Select(l => l.Split('\t', 2)).ToDictionary(p => p[0], p => p[1])
+				: new Dictionary<string, string>();
 		public static int GetInt(string key, int defaultValue = 0) => Values.TryGetValue(key, out var v) && int.TryParse(v, out var i) ? i : defaultValue;
 		public static string GetString(string key, string defaultValue = "") => Values.TryGetValue(key, out var v) ? v : defaultValue;
 		public static void SetInt(string key, int value) => SetString(key, value.ToString());
@@ -321,6 +322,7 @@ namespace UnityEngine
 	public static class Engine
 	{
 		public const int FramesPerSecond = 30;
+		const float Epsilon = 0.0001f; // a sum of frame times falls short of a whole second
 		public static readonly List<GameObject> objects = new List<GameObject>();
 		public static readonly List<(string name, Action build)> scenes = new List<(string, Action)>();
 		public static bool realTime;
@@ -337,7 +339,6 @@ namespace UnityEngine
 			Input.down.Clear(); Input.heldFrames.Clear();
 			Time.time = 0; Time.timeScale = 1; AudioListener.volume = 1;
 			Application.quit = false; Application.levelToLoad = null;
-			PlayerPrefs.Reload();
 		}
 
 		public static IEnumerable<GameObject> Active() => objects.Where(g => g.activeInHierarchy).ToArray();
@@ -404,7 +405,7 @@ namespace UnityEngine
 			Each("Update");
 			Each("FixedUpdate");
 			foreach (var i in invokes.ToArray())
-				if (i.time <= Time.time && invokes.Remove(i) && !i.owner.destroyed)
+				if (i.time <= Time.time + Epsilon && invokes.Remove(i) && !i.owner.destroyed)
 				{
 					if (i.repeat >= 0)
 						invokes.Add((i.owner, i.method, i.time + i.repeat, i.repeat));
@@ -414,7 +415,7 @@ namespace UnityEngine
 				if (c.owner.destroyed || !Step(c.routine, c.owner))
 					coroutines.Remove(c);
 			foreach (var d in destroying.ToArray())
-				if (d.time <= Time.time && destroying.Remove(d))
+				if (d.time <= Time.time + Epsilon && destroying.Remove(d))
 					Remove(d.target);
 			Input.down.Clear();
 			foreach (KeyCode key in Input.heldFrames.Keys.ToArray())
