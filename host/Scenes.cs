@@ -15,7 +15,7 @@ static class Scenes
 	static readonly string[] levels = {
 		"C1|dealer target male 0 60|waiter civilian male 12 55",
 		"C2|courier target male -10 70 walk|nurse civilian female 15 60",
-		"C3|guard target male 8 65 patrol|tourist civilian female -8 50",
+		"C3|guard target male 8 65 patrol|tourist civilian female -8 50 reach|busker civilian male 20 70 walk",
 		"C4|general target male 0 80|clerk civilian male 10 70",
 		"C5|pilot target male -5 75|hostess civilian female 5 60 reach",
 		"C6|hacker target female 10 55 walk|porter civilian male -6 60",

@@ -30,8 +30,8 @@ public class playerHealth : MonoBehaviour
         // Once health drops below 1 the mission fails, and this script stops so it fails only once.
         if (health < 1)
         {
-            GameObject.Find("gamePlayHandlers").GetComponent<gameManager>().missionFailed(string.Empty);
             enabled = false;
+            GameObject.Find("gamePlayHandlers").GetComponent<gameManager>().missionFailed(string.Empty);
         }
 
         if (Input.GetKeyDown(KeyCode.O))
@@ -66,8 +66,8 @@ public class playerHealth : MonoBehaviour
         if (health < 1 && enabled)
         {
 
-            GameObject.Find("gamePlayHandlers").GetComponent<gameManager>().missionFailed(string.Empty);
             enabled = false;
+            GameObject.Find("gamePlayHandlers").GetComponent<gameManager>().missionFailed(string.Empty);
         }
     }
 
