@@ -39,8 +39,10 @@ public class marineAI : MonoBehaviour {
 		GetComponentInChildren<muzzlehandler>().fire();
 	}
 
-	// Sent by deathhandling.killIt; the muzzle stops at its next shot.
+	// Sent by deathhandling.killIt: a marine killed while sitting never gets up, and the muzzle
+	// stops at its next shot.
 	void stopFire(){
+		CancelInvoke("fireUprunning");
 		GetComponent<Animator>().SetBool("fireUp",false);
 	}
 }

@@ -26,7 +26,6 @@ namespace UnityEngine
 		public static float Dot(Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
 		public static float Distance(Vector3 a, Vector3 b) => (a - b).magnitude;
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) => a + (b - a) * Mathf.Clamp01(t);
-		public override string ToString() => $"({x:0.0}, {y:0.0}, {z:0.0})";
 	}
 
 	public struct Quaternion
@@ -186,6 +185,7 @@ namespace UnityEngine
 	{
 		public void Invoke(string method, float time) => InvokeRepeating(method, time, -1);
 		public void InvokeRepeating(string method, float time, float repeatRate) => Engine.invokes.Add((this, method, Time.time + time, repeatRate));
+		public void CancelInvoke(string method) => Engine.invokes.RemoveAll(i => i.owner == this && i.method == method);
 		public void StartCoroutine(IEnumerator routine)
 		{
 			if (Engine.Step(routine, this))

@@ -52,6 +52,17 @@ public class EnemyTests : GameTest
 	}
 
 	[Fact]
+	public void AMarineKilledWhileSittingNeverFires()
+	{
+		Start("militaryCompound", "campaign", "3");
+		Play("click playLevel", "aim enemyPos", "click fireBtn");
+		GameObject marine = GameObject.Find("marine");
+		Lines(() => marine.GetComponent<deathhandling>().killIt(marine.transform.position));
+		Assert.DoesNotContain("[sound] missileHit", Play("wait 5"));
+		Assert.False(marine.GetComponent<Animator>().GetBool("fireUp"));
+	}
+
+	[Fact]
 	public void EnemyBulletsHitThePlayerAndHealthDrains()
 	{
 		Start("city", "campaign", "0");
