@@ -25,7 +25,6 @@ public static class Program
 	{
 		Engine.Reset();
 		AdMob.interstitialReceivedAdEvent = null;
-		Chartboost.didCacheInterstitialEvent = null;
 		Chartboost.Reset();
 		StoreKitManager.purchaseSuccessfulEvent = StoreKitManager.purchaseFailedEvent = null;
 		StoreKitBinding.paid = false;

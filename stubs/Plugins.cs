@@ -44,7 +44,11 @@ public static class Chartboost
 			Debug.Log("[ad] Chartboost interstitial shown");
 		}
 	}
-	internal static void Reset() => cached = caching = false;
+	internal static void Reset()
+	{
+		cached = caching = false;
+		didCacheInterstitialEvent = null;
+	}
 }
 
 namespace StartApp

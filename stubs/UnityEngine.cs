@@ -465,7 +465,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>A copy of a prefab or object and its children, each component's fields copied.</summary>
-		public static GameObject Clone(GameObject source, Transform parent, string name)
+		internal static GameObject Clone(GameObject source, Transform parent, string name)
 		{
 			GameObject copy = new GameObject(name) { tag = source.tag, activeSelf = source.activeSelf };
 			copy.transform.parent = parent;

@@ -23,7 +23,7 @@ public class AdsTests : GameTest
 	[InlineData("Banner,ChartBoost", null)]
 	[InlineData("Video,Admob", null)]
 	[InlineData("Inter,InMobi", null)]
-	public void AnUnknownTypeOrNetworkShowsNothing(string typeAndNetwork, string shown)
+	public void ACachedPlacementShowsItsCaseAndAnUnknownOneNothing(string typeAndNetwork, string shown)
 	{
 		StartMenu();
 		PlayerPrefs.SetString("pause", "pause," + typeAndNetwork + ",x,y");
