@@ -45,6 +45,12 @@ public class adsHandlerParse : MonoBehaviour , StartAppWrapper.AdEventListener{
 
 	}
 
+	void OnDisable() {
+
+		AdMob.interstitialReceivedAdEvent -= admobInterReceiverd;
+		Chartboost.didCacheInterstitialEvent -= cbInterReceived;
+	}
+
 
 
 	void admobInterReceiverd(){
@@ -142,10 +148,13 @@ public class adsHandlerParse : MonoBehaviour , StartAppWrapper.AdEventListener{
 
 	public void showAds(string location){
 
-		// Needs a cached entry with at least five fields for this location.
+		// Needs a cached entry with at least five fields for this location; without one nothing is shown.
 		string combo = PlayerPrefs.GetString (location, string.Empty);
 
 		string[] adsConfiguration = combo.Split (","[0]);
+		if (adsConfiguration.Length < 5) {
+			return;
+		}
 
 		string s_adType = adsConfiguration[1];
 		string s_nw1st = adsConfiguration[2];

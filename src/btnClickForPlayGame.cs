@@ -71,8 +71,10 @@ public class btnClickForPlayGame : MonoBehaviour
 
             case "retryBtn"   :
 
-                        // Saves the current scene index so the loading scene can reload it.
+                        // Saves the current scene index so the loading scene can reload it. The pause
+                        // menu muted all audio, so the volume is restored as resumeBtn does.
                         PlayerPrefs.SetInt("levelToLoad", Application.loadedLevel);
+                        AudioListener.volume = 1;
                         Application.LoadLevel("loadingScene");
                         break;
               

@@ -17,6 +17,7 @@ public class playerHealth : MonoBehaviour
     {
 
         health = 300;
+        so = GameObject.Find("gamePlayHandlers").GetComponent<SoundPlayer>();
         // Drains 5 every 4 seconds. With no hits, 300 reaches 0 after 60 ticks, which is about 240
         // seconds.
         InvokeRepeating("reduceHealth", 4.0f, 4.0f);

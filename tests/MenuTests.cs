@@ -69,5 +69,6 @@ public class MenuTests : GameTest
 		Assert.DoesNotContain("Combination", Printed);
 		Play("click settingsBtn");
 		Assert.True(GameObject.Find("settingsPanel"));
+		Assert.DoesNotContain("IndexOutOfRangeException", Printed);
 	}
 }

@@ -133,6 +133,7 @@ public class SnipingTests : GameTest
 		Assert.True(Get<FPSInputController>("myPlayer").enabled && GameObject.Find("gunView"));
 		Assert.Contains("[url] market://", Play("click pauseBtn", "click ratethisApp"));
 		Play("click retryBtn", "wait 3");
+		Assert.Equal(1f, AudioListener.volume);
 		Assert.Equal("dealer", Get<UISprite>("objectiveImage").spriteName);
 		Play("click playLevel", "aim dealer", "click fireBtn", "wait 6", "click nextLevelBtn", "wait 3");
 		Assert.Equal("railwayStation", Application.loadedLevelName);
