@@ -58,7 +58,7 @@ public class loadingScene : MonoBehaviour
             campProgress = PlayerPrefs.GetInt(Constants.campaignsCleared, 0);
             sceneTOLoad = scenes[campProgress + 1];
 
-            Invoke("loadddd", delay);
+            Invoke("loadScene", delay);
 
         }
         else if (PlayerPrefs.GetInt(Constants.playingWanted, 0) == 1)
@@ -78,13 +78,13 @@ public class loadingScene : MonoBehaviour
 
             // The delay is in whole seconds of scaled time, and timeScale was set to 1 above. If
             // neither mode flag is set, no scene is loaded.
-            Invoke("loadddd", delay);
+            Invoke("loadScene", delay);
         }
 
 
     }
 
-    void loadddd()
+    void loadScene()
     {
         Application.LoadLevel(sceneTOLoad);
     }
